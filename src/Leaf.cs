@@ -73,6 +73,7 @@ if (C.a < 1) {
 	}
 	public void Kill (){
 		Killing = true;
+		collider.enabled = false;
 
 	}
 	public void Sett(Vector3 pos){
