@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Http;
 using UnityEngine;
 
 // Loads the example's scenes and plays them as a player would.
@@ -11,6 +13,7 @@ static class Play {
 		PlayerPrefs.path = Path.Combine(Path.GetTempPath(), "pond-tests", Guid.NewGuid() + ".txt");
 		if (ponds > 0) PlayerPrefs.SetInt("PondC", ponds);
 		Console.SetOut(Output = new StringWriter());
+		if (HttpClient.DefaultProxy is not WebProxy) HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:9");
 		UnityEngine.Random.seed = seed;
 		Engine.QuitRequested = false;
 		Scenes.Register();

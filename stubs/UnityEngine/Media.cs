@@ -1,6 +1,9 @@
 // Stand-in for the Unity engine: renderers, textures, audio and WWW. There is no screen or sound
 // device here: what would be drawn is kept for a host to print, and audio prints what it plays.
 using System;
+using System.Net.Http;
+using System.Text;
+using System.Threading.Tasks;
 
 namespace UnityEngine {
 	public class Texture2D : Object {
@@ -79,10 +82,24 @@ namespace UnityEngine {
 		}
 	}
 
+	// A real HTTP GET, begun as soon as the WWW is made. HttpClient follows the machine's proxy
+	// setting; a failed request gives empty text.
 	public class WWW {
-		public WWW(string url) {}
-		public bool isDone => false;
-		public string text => "";
-		public Texture2D texture => null;
+		readonly string url;
+		readonly Task<byte[]> download;
+		public WWW(string url) {
+			this.url = url;
+			download = Get(url);
+		}
+		static async Task<byte[]> Get(string url) {
+			using var client = new HttpClient();
+			using HttpResponseMessage answer = await client.GetAsync(url);
+			answer.EnsureSuccessStatusCode();
+			return await answer.Content.ReadAsByteArrayAsync();
+		}
+		public bool isDone => download.IsCompleted;
+		byte[] bytes => download.IsCompletedSuccessfully ? download.Result : Array.Empty<byte>();
+		public string text => Encoding.UTF8.GetString(bytes);
+		public Texture2D texture => new Texture2D(url.Substring(url.LastIndexOf('/') + 1), bytes);
 	}
 }
