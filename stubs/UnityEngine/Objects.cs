@@ -29,14 +29,14 @@ namespace UnityEngine {
 		public static void Destroy(Object obj) => Engine.destroyQueue.Add(obj);
 
 		public static Object Instantiate(Object original) {
-			GameObject source = original is Component c ? c.gameObject : (GameObject)original;
+			var source = (GameObject)original;
 			return Instantiate(original, source.transform.position, source.transform.rotation);
 		}
 
 		// Copies the object with its children and components. Serialized fields are copied, and
 		// those that point into the copied hierarchy point at the copy.
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) {
-			GameObject source = original is Component c ? c.gameObject : (GameObject)original;
+			var source = (GameObject)original;
 			var map = new Dictionary<Object, Object>();
 			GameObject copy = CopyTree(source, null, map);
 			copy.name = source.name + "(Clone)";
@@ -48,7 +48,7 @@ namespace UnityEngine {
 					foreach (FieldInfo f in Serialized(from.GetType(), typeof(Component)))
 						f.SetValue(pair.Value, Copy(f.GetValue(from), map));
 			Engine.AwakeTree(copy);
-			return original is Component oc ? (Object)map[oc] : copy;
+			return copy;
 		}
 
 		static GameObject CopyTree(GameObject source, Transform parent, Dictionary<Object, Object> map) {
