@@ -13,6 +13,7 @@ static class Play {
 		PlayerPrefs.path = Path.Combine(Path.GetTempPath(), "pond-tests", Guid.NewGuid() + ".txt");
 		if (ponds > 0) PlayerPrefs.SetInt("PondC", ponds);
 		Console.SetOut(Output = new StringWriter());
+		// Every request stays on this machine, unless the banner test has pointed it at its server.
 		if (HttpClient.DefaultProxy is not WebProxy) HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:9");
 		UnityEngine.Random.seed = seed;
 		Engine.QuitRequested = false;
