@@ -14,9 +14,11 @@ public class JobTests {
 		var animation = Play.Get<tk2dAnimatedSprite>("Logo animation");
 		float oneBefore = 0, twoBefore = 0, twoAfter = 0;
 		for (int i = 0; i < 1000 && Engine.LoadedScene == 0; i++) {
-			if (animation.Playing) oneBefore = Math.Max(oneBefore, one.color.a);
-			if (animation.Playing) twoBefore = Math.Max(twoBefore, two.color.a);
-			else twoAfter = Math.Max(twoAfter, two.color.a);
+			if (animation.Playing) {
+				oneBefore = Math.Max(oneBefore, one.color.a);
+				twoBefore = Math.Max(twoBefore, two.color.a);
+			} else
+				twoAfter = Math.Max(twoAfter, two.color.a);
 			Engine.Frame();
 		}
 		Assert.True(oneBefore >= 1 && twoBefore == 0 && twoAfter >= 1);

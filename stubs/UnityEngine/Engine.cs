@@ -75,7 +75,7 @@ namespace UnityEngine {
 		// began; then the destroyed objects go and a requested scene loads.
 		public static void Frame() {
 			Time.deltaTime = Step;
-			List<Component> live = objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).ToList();
+			List<Component> live = LiveComponents().ToList();
 			List<MonoBehaviour> scripts = live.OfType<MonoBehaviour>().Where(b => b.enabled).ToList();
 			foreach (MonoBehaviour b in scripts)
 				if (!b.started && Runs(b)) {
@@ -93,14 +93,9 @@ namespace UnityEngine {
 			}
 			Input.tapped = false;
 			Input.pressed = KeyCode.None;
-			foreach (Object o in destroyQueue.ToList()) {
-				if (o is GameObject g) {
-					g.transform.parent?.children.Remove(g.transform);
-					Kill(g);
-				} else if (o is Component c) {
-					c.destroyed = true;
-					c.gameObject.components.Remove(c);
-				}
+			foreach (GameObject g in destroyQueue.OfType<GameObject>()) {
+				g.transform.parent?.children.Remove(g.transform);
+				Kill(g);
 			}
 			destroyQueue.Clear();
 			objects.RemoveAll(g => g.destroyed);
@@ -143,15 +138,16 @@ namespace UnityEngine {
 		// What the engine's editor would draw: each active script's OnDrawGizmos.
 		public static List<(string shape, Vector3 center, Vector3 size, Color color)> DrawGizmos() {
 			Gizmos.drawn.Clear();
-			foreach (MonoBehaviour b in objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<MonoBehaviour>().Where(b => b.enabled)) {
+			foreach (MonoBehaviour b in LiveComponents().OfType<MonoBehaviour>().Where(b => b.enabled)) {
 				Gizmos.color = Color.white;
 				Send(b, "OnDrawGizmos");
 			}
 			return Gizmos.drawn.ToList();
 		}
 
-		internal static IEnumerable<Collider> LiveColliders() =>
-			objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<Collider>().Where(c => c.enabled);
+		// The components of the scene's active objects.
+		static IEnumerable<Component> LiveComponents() => objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components);
+		internal static IEnumerable<Collider> LiveColliders() => LiveComponents().OfType<Collider>().Where(c => c.enabled);
 	}
 
 	public static class Time {
