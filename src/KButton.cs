@@ -150,8 +150,8 @@ public class KButton : MonoBehaviour {
 		}
 		Vector2 tempVector = Vector2.zero;
 		
-		tempVector.x = transform.position.x+Size.center.x-Pos.x;
-		tempVector.y = transform.position.y+Size.center.y-Pos.y;
+		tempVector.x = (Toolkit ? transform.position.x : 0)+Size.center.x-Pos.x;
+		tempVector.y = (Toolkit ? transform.position.y : 0)+Size.center.y-Pos.y;
 		
 		ButtonPressDist = Vector2.Distance(tempVector, Vector2.zero);
 		

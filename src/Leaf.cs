@@ -28,7 +28,7 @@ public class Leaf : MonoBehaviour {
 		// Fades out at 0.7 per second, about 1.4 s. Damping is skipped meanwhile, and at 0 the
 		// leaf becomes inactive.
 		if (Killing) {
-			if (C.a > 0) {
+			if (C.a >= 0) {
 				C.a -= Time.deltaTime*0.7f;
 				sprite.color = C;
 				if(C.a <= 0){

@@ -55,9 +55,9 @@ public class LoadImg : MonoBehaviour {
             return;
         if (!AddActive)
             return;
-        // Taps count only after loading and while active. The click goes to the banner picked
-        // last.
-        if (Input.GetMouseButtonDown(0)) {
+        // Taps count only after loading, while active and while a banner is shown. The click goes
+        // to the banner picked last.
+        if (Input.GetMouseButtonDown(0) && renderer.enabled) {
             if (button.CheckButton(GH.GetMousePos(Input.mousePosition))) {
                 new WWW("http://www.gallavia.se/commercial/addBannerClicks.php?" + reklambild[randomValue].linkname);
                 try {

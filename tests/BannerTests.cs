@@ -40,6 +40,8 @@ public class BannerTests : IDisposable {
 		Assert.Matches(@"^org\.example\.[a-z]+\d\.png$", banner.renderer.material.mainTexture.name);
 		Engine.Run(7.1f);
 		Assert.False(banner.renderer.enabled);
+		Play.Tap(banner.transform.position);
+		Assert.DoesNotContain("OpenURL", Play.Output.ToString());
 		Engine.Run(2);
 		Assert.True(banner.renderer.enabled);
 
