@@ -26,7 +26,7 @@ public class MusikPlayer : MonoBehaviour {
 			Play.Inactive = true;
 		}
 		
-		PrevSong = GH.soundHandler.StartSong1;
+		PrevSong = GH.soundHandler.CurrentSong;
 		soundtext.spriteId = NameImgId[PrevSong];
 	
 	}
@@ -62,9 +62,9 @@ public class MusikPlayer : MonoBehaviour {
 			}
 		}
 		// Also updates the label when a track ends and the next one starts by itself.
-		if(PrevSong != GH.soundHandler.StartSong1){
-			soundtext.spriteId = NameImgId[GH.soundHandler.StartSong1];
-			PrevSong = GH.soundHandler.StartSong1;
+		if(PrevSong != GH.soundHandler.CurrentSong){
+			soundtext.spriteId = NameImgId[GH.soundHandler.CurrentSong];
+			PrevSong = GH.soundHandler.CurrentSong;
 		}
 	
 	}

@@ -22,7 +22,7 @@ public class SoundHandler : MonoBehaviour {
 	// water music to background at the same time as backGroundMusic
 	public AudioSource BackGroundWater;
 	
-	int StartSong;
+	int currentSong;
 	
 	int i;
 	
@@ -34,12 +34,12 @@ public class SoundHandler : MonoBehaviour {
 	float FeedSpeed;
 	bool ChangeWater;
 	int ChangeTo;
-	public int StartSong1{
+	public int CurrentSong{
 		get{
-			return StartSong;
+			return currentSong;
 		}
 		set{
-			StartSong = value;
+			currentSong = value;
 		}
 	}
 		
@@ -100,13 +100,13 @@ public class SoundHandler : MonoBehaviour {
 					}
 					Water = true;
 					FeadOut = true;	
-					StartSong ++;
-					if(StartSong >= Musics.Count){
-						StartSong = 0;
+					currentSong ++;
+					if(currentSong >= Musics.Count){
+						currentSong = 0;
 					}
 					FeedSpeed = 0.5f;
 					
-					ChangeToClip = Musics[StartSong];
+					ChangeToClip = Musics[currentSong];
 					
 				}
 			}
@@ -138,10 +138,10 @@ public class SoundHandler : MonoBehaviour {
 	
 	public void StartGameSound(){
 		// Picks one of the first four tracks, so Musics needs at least four entries.
-		StartSong = Random.Range(0,4);
+		currentSong = Random.Range(0,4);
 		
 		
-		ChangeToClip = Musics[StartSong];
+		ChangeToClip = Musics[currentSong];
 		FeadOut = true;
 		Water = true;
 		BackGroundMusic.loop = false;
@@ -163,11 +163,11 @@ public class SoundHandler : MonoBehaviour {
 	/// Forward steps the index down and Backward steps it up, and both wrap at the ends.
 	/// </summary>
 	public void ForwardMusik(){
-		StartSong --;
-		if(StartSong <0 ){
-			StartSong = Musics.Count-1;
+		currentSong --;
+		if(currentSong <0 ){
+			currentSong = Musics.Count-1;
 		}
-		ChangeToClip = Musics[StartSong];
+		ChangeToClip = Musics[currentSong];
 		FeadOut = true;
 		Water = true;
 		BackGroundMusic.loop = false;
@@ -179,11 +179,11 @@ public class SoundHandler : MonoBehaviour {
 		}
 	}
 	public void BackwardMusik(){
-		StartSong ++;
-		if(StartSong >= Musics.Count){
-			StartSong = 0;
+		currentSong ++;
+		if(currentSong >= Musics.Count){
+			currentSong = 0;
 		}
-		ChangeToClip = Musics[StartSong];
+		ChangeToClip = Musics[currentSong];
 		FeadOut = true;
 		Water = true;
 		BackGroundMusic.loop = false;

@@ -182,7 +182,7 @@ public class JobTests {
 		var player = Play.Get<MusikPlayer>("Music player");
 		Play.Tap(Play.Get<StartMeny>("Start menu").StartButton.transform.position);
 		Engine.Run(3);
-		int song = GH.soundHandler.StartSong1;
+		int song = GH.soundHandler.CurrentSong;
 		Assert.Equal(player.NameImgId[song], player.soundtext.spriteId);
 		Play.Tap(player.Pause.transform.position);
 		float paused = music.time;
@@ -194,14 +194,14 @@ public class JobTests {
 		foreach (var (button, next) in new[] { (player.Forward, (song + 3) % 4), (player.BackWards, song) }) {
 			Play.Tap(button.transform.position);
 			Engine.Run(2.5f);
-			Assert.Equal(next, GH.soundHandler.StartSong1);
+			Assert.Equal(next, GH.soundHandler.CurrentSong);
 			Assert.Equal(player.NameImgId[next], player.soundtext.spriteId);
 			Assert.Equal(GH.soundHandler.Musics[next], music.clip);
 		}
 
 		Engine.Press(KeyCode.Space);
 		Engine.Run(13);
-		Assert.Equal((song + 1) % 4, GH.soundHandler.StartSong1);
+		Assert.Equal((song + 1) % 4, GH.soundHandler.CurrentSong);
 		Assert.Equal(player.NameImgId[(song + 1) % 4], player.soundtext.spriteId);
 		Assert.True(music.isPlaying && GH.soundHandler.BackGroundWater.isPlaying);
 	}
