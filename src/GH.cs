@@ -16,7 +16,7 @@ public static class GH {
 	public static SoundHandler soundHandler;
 
 	public static int LeafsNeeded = 0;
-	public static int Totalt = 0;
+	public static int LeafsInGoal = 0;
 
 	/// <summary>
 	/// Maps a screen pixel into camera space. With NewScreenPos.x 1200 and MouseStartPos.x 176, a

@@ -91,7 +91,7 @@ public class GameScript : MonoBehaviour {
 		LeafCounterFree = 0;
 		GoalUsed = false;
 		GH.LeafsNeeded = 0;
-		GH.Totalt = 0;
+		GH.LeafsInGoal = 0;
 		for (i = 0; i < Leafs.Count; i++) {
 			Leafs[i].Kill ();
 		}
@@ -133,7 +133,7 @@ public class GameScript : MonoBehaviour {
 		}
 
 		// If no leaves were kept, 0 <= 0 holds and the pond counts as done at once.
-		if (!Showing && GH.LeafsNeeded <= GH.Totalt) {
+		if (!Showing && GH.LeafsNeeded <= GH.LeafsInGoal) {
 			Showing =true;
 			// Cleansed-pond count, persisted under the same key StartMeny reads.
 			PlayerPrefs.SetInt ("PondC",PlayerPrefs.GetInt("PondC",0)+1);

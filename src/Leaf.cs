@@ -98,7 +98,7 @@ if (C.a < 1) {
 	public void InGoal(){
 		TempSlowSpeed = rigidbody.velocity.magnitude* 0.3f;
 		Goal = true;
-		GH.Totalt++;
+		GH.LeafsInGoal++;
 		collider.enabled = false;
 	}
 }

@@ -118,7 +118,7 @@ public class JobTests {
 			Play.Tap(leaf.transform.position - toGoal * 50);
 			Engine.Run(2.5f);
 		}
-		Assert.Equal(GH.LeafsNeeded, GH.Totalt);
+		Assert.Equal(GH.LeafsNeeded, GH.LeafsInGoal);
 		Engine.Run(3);
 		Assert.Equal(1, PlayerPrefs.GetInt("PondC", 0));
 		Assert.True(Play.Shown(game.doneLevel));
@@ -167,7 +167,7 @@ public class JobTests {
 		Engine.Run(1.5f);
 		Play.Tap(Play.Get<PickLevel>("Pick level").NextButton.transform.position);
 		Engine.Run(60);
-		Assert.Equal(game.Leafs.Count(l => l.Active && !l.collider.enabled), GH.Totalt);
+		Assert.Equal(game.Leafs.Count(l => l.Active && !l.collider.enabled), GH.LeafsInGoal);
 		Assert.Equal(0, PlayerPrefs.GetInt("PondC", 0));
 	}
 
