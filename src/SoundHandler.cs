@@ -29,8 +29,6 @@ public class SoundHandler : MonoBehaviour {
 	public AudioClip MenyMusic;
 	public bool FeadOut;
 	AudioClip ChangeToClip;
-	float temp;
-	float temp2;
 	float FeedSpeed;
 	bool ChangeWater;
 	int ChangeTo;
@@ -89,9 +87,7 @@ public class SoundHandler : MonoBehaviour {
 			}else if(!BackGroundMusic.loop){
 				// Within 5 seconds of the end of a non-looping track, the next one is queued. 17
 				// of 20 rolls keep the current water clip.
-				temp = BackGroundMusic.clip.length -5;
-				temp2 = BackGroundMusic.time;
-				if(temp < temp2){
+				if(BackGroundMusic.clip.length -5 < BackGroundMusic.time){
 					
 					if(Random.Range(0,20)>2){
 						ChangeWater = false;

@@ -14,7 +14,6 @@ public class WaterRingPiceHandler : MonoBehaviour {
 	float StartScale;
 	float D;
 	public Vector3 pos;
-	float TempD;
 	
 
 	// Use this for initialization
@@ -70,8 +69,7 @@ public class WaterRingPiceHandler : MonoBehaviour {
 		D = GH.CheckDis(leaf.transform.position, transform.position);
 		if(D<220){
 			for(i=0;i<rings.Length;i++){
-				TempD = GH.CheckDis(leaf.transform.position, rings[i].img.transform.position);
-				if(TempD <40){
+				if(GH.CheckDis(leaf.transform.position, rings[i].img.transform.position) <40){
 					// The clamp caps the push near the centre. At D=100 the force is 120*0.25*35 =
 					// 1050 per second, applied once per ring piece within 40.
 					if(D<20){
